@@ -6,6 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Speech.Synthesis;
 using System.Windows.Forms;
+using MoreDataWIthInstaller;
 
 public sealed class MainForm : Form
 {
@@ -89,20 +90,20 @@ public sealed class MainForm : Form
 
 	private void StartIndexing(string path)
 	{
-		IndexRequest request = new IndexRequest();
-		request.hx = path;
+		Argument request = new Argument();
+		request.path = path;
 		// With nothing chosen, indexing falls back to the same language string that is the first
 		// entry of the combo box.
 		if (languageComboBox.Text == string.Empty)
 		{
-			request.hy = StringTable.js(-474765748);
+			request.lang = StringTable.js(-474765748);
 		}
 		else
 		{
-			request.hy = languageComboBox.Text;
+			request.lang = languageComboBox.Text;
 		}
 		// This value is passed to IndexPath as the resolution argument.
-		request.hz = 160;
+		request.accuracy = 160;
 		// Items[0] is the File menu, which holds both indexing commands. Disabling it while the
 		// worker runs stops a second RunWorkerAsync call, which would throw while the worker is
 		// busy. It is enabled again only in RunWorkerCompleted.
@@ -145,8 +146,8 @@ public sealed class MainForm : Form
 	private void IndexWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
 	{
 		System.ComponentModel.BackgroundWorker worker = sender as System.ComponentModel.BackgroundWorker;
-		IndexRequest request = (IndexRequest)e.Argument;
-		e.Result = IndexPath(worker, request.hx, request.hy, request.hz);
+		Argument request = (Argument)e.Argument;
+		e.Result = IndexPath(worker, request.path, request.lang, request.accuracy);
 		// Cancellation is checked only after IndexPath returns, so a cancel request never
 		// interrupts a job already running.
 		if (worker.CancellationPending)
@@ -183,15 +184,15 @@ public sealed class MainForm : Form
 	private int IndexPath(System.ComponentModel.BackgroundWorker worker, string path, string language, int resolution)
 	{
 		int result = 0;
-		// An existing file goes to the single-file IndexJob overload. Any other path is treated as
+		// An existing file goes to the single-file Runner overload. Any other path is treated as
 		// a folder, so a path that does not exist also ends up there.
 		if (File.Exists(path))
 		{
-			new IndexJob(path, true, language, resolution);
+			new Runner(path, true, language, resolution);
 		}
 		else
 		{
-			new IndexJob(path, language, resolution);
+			new Runner(path, language, resolution);
 		}
 		// The result is always 0, and the completion handler never reads it.
 		return result;
@@ -436,8 +437,8 @@ public sealed class MainForm : Form
 		// this relies on the prefix written above the selected path being exactly 10 characters
 		// long. A longer or shorter prefix shifts the path passed to the runner.
 		config.directoryNameToWatching = watchPathTextBox.Text.Substring(10) + StringTable.js(-474765582);
-		WatcherRunner runner = new WatcherRunner();
-		runner.ib(config);
+		MoreDataFast.FormatterManager runner = new MoreDataFast.FormatterManager();
+		runner.SerializeConfig(config);
 	}
 
 	private void StartWatchingMenuItem_Click(object sender, EventArgs e)
@@ -517,9 +518,9 @@ public sealed class MainForm : Form
 			// Each file is indexed once per language, three jobs in a row on the event's thread,
 			// at the same resolution of 160 used for manual indexing. These are the same three
 			// language entries offered in the language combo box.
-			new IndexJob(path, true, StringTable.js(-474765748), 160);
-			new IndexJob(path, true, StringTable.js(-474766909), 160);
-			new IndexJob(path, true, StringTable.js(-474766887), 160);
+			new Runner(path, true, StringTable.js(-474765748), 160);
+			new Runner(path, true, StringTable.js(-474766909), 160);
+			new Runner(path, true, StringTable.js(-474766887), 160);
 		}
 		catch (Exception ex)
 		{
