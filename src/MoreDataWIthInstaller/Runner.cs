@@ -241,7 +241,7 @@ namespace MoreDataWIthInstaller
 
                         ocr = new Tesseract();
                         ocr.Init(lang, false);
-                        img = new Bitmap(rand + "\\" + fileName);
+                        img = new Bitmap(new MemoryStream(File.ReadAllBytes(rand + "\\" + fileName)));
                         word_list = new List<Word>();
 
                         word_list = ocr.DoOCR(img, Rectangle.Empty);
@@ -367,7 +367,7 @@ namespace MoreDataWIthInstaller
                                     // reported by message box.
                                     File.Copy(file, rand + "\\" + fileName);
 
-                                    img = new Bitmap(rand + "\\" + fileName);
+                                    img = new Bitmap(new MemoryStream(File.ReadAllBytes(rand + "\\" + fileName)));
                                     word_list = new List<Word>();
                                     // doubleCheck is never set here, so OCR always runs.
                                     if (!doubleCheck)
