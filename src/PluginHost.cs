@@ -24,7 +24,7 @@ public sealed class PluginHost
 			foreach (Type type in Assembly.LoadFrom(dialog.FileName).GetExportedTypes())
 			{
 				MethodInfo run = type.GetMethod("Run", new Type[] { typeof(object), typeof(EventArgs) });
-				if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null && run != null && !run.IsStatic)
+				if (type.IsClass && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null && run != null)
 				{
 					plugin = Activator.CreateInstance(type);
 					runMethod = run;

@@ -1,7 +1,6 @@
 // Replacement for the PDFBox build for .NET that Runner and MainForm were written against (not
 // served to this machine). It holds only the members they call and hands the work on to the
 // NuGet package PdfPig.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -25,36 +24,32 @@ namespace java.io
 namespace org.pdfbox.pdmodel
 {
     /// <summary>
-    /// A PDF file's bytes, whether loaded from disk or made by TextToPDF.
+    /// A PDF file's bytes, whether loaded from disk (then also opened for reading) or made by
+    /// TextToPDF.
     /// </summary>
     public class PDDocument
     {
-        internal readonly byte[] bytes;
+        private readonly byte[] bytes;
+        internal PdfDocument pdf;
 
         internal PDDocument(byte[] bytes)
         {
             this.bytes = bytes;
         }
 
+        /// <summary>
+        /// Throws when the file is no PDF.
+        /// </summary>
         public static PDDocument load(string path)
         {
             PDDocument document = new PDDocument(File.ReadAllBytes(path));
-            // Opening checks that the bytes are a PDF, so a file that is none fails here.
-            document.Open().Dispose();
+            document.pdf = PdfDocument.Open(document.bytes);
             return document;
-        }
-
-        internal PdfDocument Open()
-        {
-            return PdfDocument.Open(bytes);
         }
 
         public int getNumberOfPages()
         {
-            using (PdfDocument document = Open())
-            {
-                return document.NumberOfPages;
-            }
+            return pdf.NumberOfPages;
         }
 
         public void save(string path)
@@ -75,15 +70,12 @@ namespace org.pdfbox.util
         public string getText(org.pdfbox.pdmodel.PDDocument document)
         {
             StringBuilder text = new StringBuilder();
-            using (PdfDocument pdf = document.Open())
+            foreach (Page page in document.pdf.GetPages())
             {
-                foreach (Page page in pdf.GetPages())
+                string pageText = ContentOrderTextExtractor.GetText(page);
+                if (pageText.Length > 0)
                 {
-                    string pageText = ContentOrderTextExtractor.GetText(page);
-                    if (pageText.Length > 0)
-                    {
-                        text.Append(pageText).Append('\n');
-                    }
+                    text.Append(pageText).Append('\n');
                 }
             }
             return text.ToString();
