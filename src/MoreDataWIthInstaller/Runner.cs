@@ -426,8 +426,9 @@ namespace MoreDataWIthInstaller
             }
         }
         /// <summary>
-        /// Extracts PDF text; when none is found the file goes to OCR, and a "PDF" row is added
-        /// even when its text is empty.
+        /// Extracts PDF text; when none is found the file goes to OCR, unless it comes from
+        /// LoadSingleFile (isaFile), which has already sent it there. A "PDF" row is added even
+        /// when its text is empty.
         /// </summary>
         private void PDFManager(string file, bool isaFile)
         {
@@ -443,13 +444,11 @@ namespace MoreDataWIthInstaller
             string dirAssembly = infoAssembly.DirectoryName;
             string tempDir = dirAssembly + "\\PDF_FILES";
 
-            if (msg == null)
+            if (!isaFile && msg == null)
             {
-                // LoadSingleFile calls PDFManager again, so a text-less PDF goes through this
-                // method twice and yields two "PDF" rows.
                 LoadSingleFile(file);
             }
-            else if (msg != null && msg.Length == 0)
+            else if (!isaFile && msg != null && msg.Length == 0)
             {
                 LoadSingleFile(file);
             }
@@ -501,6 +500,7 @@ namespace MoreDataWIthInstaller
                 string msgtest = stripper.getText(doc);
 
 
+                // LoadSingleFile adds a "PDF" row of its own, so a text-less PDF yields two.
                 if (msg == null)
                 {
                     LoadSingleFile(file);
