@@ -74,6 +74,20 @@ public class RunnerTests
     }
 
     [Fact]
+    public void FolderRunLogsAPdfThatFailsToLoadAndReadsTheRest()
+    {
+        string folder = NewFolder();
+        File.WriteAllText(Path.Combine(folder, "broken.pdf"), "not a pdf");
+        Directory.CreateDirectory(Path.Combine(folder, "sub"));
+        WritePdf(Path.Combine(folder, "sub", "letter.pdf"), "invoice number seven");
+
+        new Runner(folder, 160);
+
+        Assert.Equal("letter.pdf", Assert.Single(IndexRows())[0]);
+        Assert.Contains(Path.Combine(folder, "broken.pdf"), File.ReadAllText(LogFile));
+    }
+
+    [Fact]
     public void IndexFileGivesOnePdfRow()
     {
         string pdf = Path.Combine(NewFolder(), "report.pdf");

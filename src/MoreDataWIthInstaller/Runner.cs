@@ -491,59 +491,74 @@ namespace MoreDataWIthInstaller
             string[] files = System.IO.Directory.GetFiles(dir, "*.pdf", System.IO.SearchOption.AllDirectories);
             foreach (string file in files)
             {
-                PDDocument doc = PDDocument.load(file);
-                int numOfPages = doc.getNumberOfPages();
-                PDFTextStripper stripper = new PDFTextStripper();
-                string msg = null;
-                msg = stripper.getText(doc);
-                // Extracts the same text a second time.
-                string msgtest = stripper.getText(doc);
-
-
-                // LoadSingleFile adds a "PDF" row of its own, so a text-less PDF yields two.
-                if (msg == null)
-                {
-                    LoadSingleFile(file);
-                }
-                else if (msg != null && msg.Length == 0)
-                {
-                    LoadSingleFile(file);
-                }
-
-                Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-                string location = oAssembly.Location;
-                FileInfo infoAssembly = new FileInfo(location);
-                string dirAssembly = infoAssembly.DirectoryName;
-                string tempDir = dirAssembly + "\\PDF_FILES";
-
                 try
                 {
-                    Directory.CreateDirectory(tempDir);
+                    PDDocument doc = PDDocument.load(file);
+                    int numOfPages = doc.getNumberOfPages();
+                    PDFTextStripper stripper = new PDFTextStripper();
+                    string msg = null;
+                    msg = stripper.getText(doc);
+                    // Extracts the same text a second time.
+                    string msgtest = stripper.getText(doc);
+
+
+                    // LoadSingleFile adds a "PDF" row of its own, so a text-less PDF yields two.
+                    if (msg == null)
+                    {
+                        LoadSingleFile(file);
+                    }
+                    else if (msg != null && msg.Length == 0)
+                    {
+                        LoadSingleFile(file);
+                    }
+
+                    Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
+                    string location = oAssembly.Location;
+                    FileInfo infoAssembly = new FileInfo(location);
+                    string dirAssembly = infoAssembly.DirectoryName;
+                    string tempDir = dirAssembly + "\\PDF_FILES";
+
+                    try
+                    {
+                        Directory.CreateDirectory(tempDir);
+                    }
+                    catch (Exception e)
+                    {
+                    }
+                    FileInfo infoPDF = new FileInfo(file);
+                    string nameNewTxt = infoPDF.Name + ".txt";
+                    string fullPath = tempDir + "\\" + nameNewTxt;
+
+                    FileImageData fid = new FileImageData();
+                    fid.path = file;
+                    fid.languageForExamination = "PDF";
+                    fid.extractedData = msg;
+
+                    Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
+                    string tempMinute = null;
+                    if (temp >= 0 && temp < 10)
+                    {
+                        tempMinute = "0" + DateTime.Now.Minute.ToString();
+                    }
+                    else
+                    {
+                        tempMinute = DateTime.Now.Minute.ToString();
+                    }
+                    fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + tempMinute;
+                    results.Add(fid);
                 }
                 catch (Exception e)
                 {
+                    // One PDF that fails to load or read is logged, and the rest are still handled.
+                    StreamWriter sw = File.AppendText(new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\log_more_data.txt");
+                    sw.WriteLine(file);
+                    sw.WriteLine("ERROR INIT " + DateTime.Now.ToString());
+                    sw.WriteLine("ERROR: message " + e.Message.ToString());
+                    sw.WriteLine("ERROR: stack " + e.StackTrace.ToString());
+                    sw.WriteLine("ERROR: source " + e.Source.ToString());
+                    sw.WriteLine("ERROR END");
+                    sw.Close();
                 }
-                FileInfo infoPDF = new FileInfo(file);
-                string nameNewTxt = infoPDF.Name + ".txt";
-                string fullPath = tempDir + "\\" + nameNewTxt;
-
-                FileImageData fid = new FileImageData();
-                fid.path = file;
-                fid.languageForExamination = "PDF";
-                fid.extractedData = msg;
-
-                Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
-                string tempMinute = null;
-                if (temp >= 0 && temp < 10)
-                {
-                    tempMinute = "0" + DateTime.Now.Minute.ToString();
-                }
-                else
-                {
-                    tempMinute = DateTime.Now.Minute.ToString();
-                }
-                fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + tempMinute;
-                results.Add(fid);
             }
         }
         /// <summary>
