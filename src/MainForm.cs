@@ -63,6 +63,7 @@ public sealed class MainForm : Form
 	private FileSystemWatcher secondWatcher = new FileSystemWatcher();
 	private FileSystemWatcher thirdWatcher = new FileSystemWatcher();
 	private FileSystemWatcher fourthWatcher = new FileSystemWatcher();
+	private object indexLock = new object();
 
 	public MainForm()
 	{
@@ -185,14 +186,18 @@ public sealed class MainForm : Form
 	{
 		int result = 0;
 		// An existing file goes to the single-file Runner overload. Any other path is treated as
-		// a folder, so a path that does not exist also ends up there.
-		if (File.Exists(path))
+		// a folder, so a path that does not exist also ends up there. Runners take turns, as each
+		// one rewrites the same index and log.
+		lock (indexLock)
 		{
-			new Runner(path, true, language, resolution);
-		}
-		else
-		{
-			new Runner(path, language, resolution);
+			if (File.Exists(path))
+			{
+				new Runner(path, true, language, resolution);
+			}
+			else
+			{
+				new Runner(path, language, resolution);
+			}
 		}
 		// The result is always 0, and the completion handler never reads it.
 		return result;
@@ -493,12 +498,20 @@ public sealed class MainForm : Form
 		// gone. Only paths that exist as files at this moment are indexed.
 		if (File.Exists(path))
 		{
-			watchStatusTextBox.Text = StringTable.js(-474767071);
+			// The watcher raises its events on thread-pool threads, so the status box is set on
+			// the form's own thread.
 			Color previousColor = watchStatusTextBox.BackColor;
-			watchStatusTextBox.BackColor = Color.GreenYellow;
+			Invoke((MethodInvoker)delegate
+			{
+				watchStatusTextBox.Text = StringTable.js(-474767071);
+				watchStatusTextBox.BackColor = Color.GreenYellow;
+			});
 			IndexInAllLanguages(path);
-			watchStatusTextBox.Text = StringTable.js(-474766873);
-			watchStatusTextBox.BackColor = previousColor;
+			Invoke((MethodInvoker)delegate
+			{
+				watchStatusTextBox.Text = StringTable.js(-474766873);
+				watchStatusTextBox.BackColor = previousColor;
+			});
 		}
 	}
 
@@ -517,10 +530,14 @@ public sealed class MainForm : Form
 		{
 			// Each file is indexed once per language, three jobs in a row on the event's thread,
 			// at the same resolution of 160 used for manual indexing. These are the same three
-			// language entries offered in the language combo box.
-			new Runner(path, true, StringTable.js(-474765748), 160);
-			new Runner(path, true, StringTable.js(-474766909), 160);
-			new Runner(path, true, StringTable.js(-474766887), 160);
+			// language entries offered in the language combo box. Events for several files come
+			// at once, and their jobs take turns with each other and with the menu's indexing.
+			lock (indexLock)
+			{
+				new Runner(path, true, StringTable.js(-474765748), 160);
+				new Runner(path, true, StringTable.js(-474766909), 160);
+				new Runner(path, true, StringTable.js(-474766887), 160);
+			}
 		}
 		catch (Exception ex)
 		{
