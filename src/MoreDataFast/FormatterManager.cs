@@ -36,9 +36,8 @@ namespace MoreDataFast
             }//try
             catch (Exception e)
             {
-                // Errors opening the file (missing folder, no write access) are swallowed here;
-                // only serialization errors reach the user.
-                e.Message.ToString();
+                // Errors opening the file (missing folder, no write access) are shown as well.
+                MessageBox.Show(e.Message);
             }
         }//SerializeConfig
         /// <summary>
