@@ -306,8 +306,8 @@ public sealed class MainForm : Form
 	private void ResultsGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 	{
 		// Only double-clicks on the first column open the document. RowIndex is -1 for the header
-		// row, which is excluded.
-		if (e.ColumnIndex == 0 && e.RowIndex >= 0)
+		// row, which is excluded, as is the blank row for a new entry, whose cells hold no value.
+		if (e.ColumnIndex == 0 && e.RowIndex >= 0 && !resultsGrid.Rows[e.RowIndex].IsNewRow)
 		{
 			DataGridViewRow row = resultsGrid.Rows[e.RowIndex];
 			Process process = new Process();
@@ -358,7 +358,7 @@ public sealed class MainForm : Form
 		// The grid is looked up by the same name string that InitializeComponent assigns to
 		// resultsGrid.
 		DataGridView grid = (DataGridView)this.Controls.Find(StringTable.js(-474765665), false)[0];
-		if (grid.SelectedCells.Count > 0)
+		if (grid.SelectedCells.Count > 0 && !grid.Rows[grid.SelectedCells[0].RowIndex].IsNewRow)
 		{
 			DataGridViewRow row = grid.Rows[grid.SelectedCells[0].RowIndex];
 			Process process = new Process();
