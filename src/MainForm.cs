@@ -460,9 +460,8 @@ public sealed class MainForm : Form
 
 	private void StopWatching()
 	{
-		// Only this loop removes the handlers. Each StartWatcher call adds another Created and
-		// Changed subscription, so starting twice without stopping in between makes each event
-		// index the file once per subscription.
+		// StartWatcher also removes the handlers before it adds them, so starting twice without
+		// stopping in between leaves one subscription each.
 		foreach (FileSystemWatcher watcher in new[] { firstWatcher, secondWatcher, thirdWatcher, fourthWatcher })
 		{
 			watcher.Created -= new FileSystemEventHandler(Watcher_Created);
@@ -486,6 +485,8 @@ public sealed class MainForm : Form
 		watcher.Filter = filter;
 		watcher.NotifyFilter = NotifyFilters.FileName;
 		watcher.Path = watchFolderDialog.SelectedPath;
+		watcher.Changed -= new FileSystemEventHandler(Watcher_Changed);
+		watcher.Created -= new FileSystemEventHandler(Watcher_Created);
 		watcher.Changed += new FileSystemEventHandler(Watcher_Changed);
 		watcher.Created += new FileSystemEventHandler(Watcher_Created);
 		watcher.EnableRaisingEvents = true;
