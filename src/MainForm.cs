@@ -429,6 +429,7 @@ public sealed class MainForm : Form
 			Directory.CreateDirectory(pdfDirectory);
 			string pdfPath = pdfDirectory + StringTable.js(-474765582) + fileName + StringTable.js(-474766993);
 			document.save(pdfPath);
+			document.close();
 			Process process = new Process();
 			process.StartInfo.FileName = pdfPath;
 			process.Start();

@@ -56,6 +56,17 @@ namespace org.pdfbox.pdmodel
         {
             File.WriteAllBytes(path, bytes);
         }
+
+        /// <summary>
+        /// Releases the opened PDF, if any.
+        /// </summary>
+        public void close()
+        {
+            if (pdf != null)
+            {
+                pdf.Dispose();
+            }
+        }
     }
 }
 

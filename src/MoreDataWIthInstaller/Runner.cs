@@ -268,6 +268,8 @@ namespace MoreDataWIthInstaller
                             results.Add(fid);
                         }
 
+                        img.Dispose();
+                        ocr.Dispose();
                         // One second pause after each language pass.
                         System.Threading.Thread.Sleep(1000);
                         img = null;
@@ -437,6 +439,7 @@ namespace MoreDataWIthInstaller
             PDFTextStripper stripper = new PDFTextStripper();
             string msg = null;
             msg = stripper.getText(doc);
+            doc.close();
 
             Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             string location = oAssembly.Location;
@@ -500,6 +503,7 @@ namespace MoreDataWIthInstaller
                     msg = stripper.getText(doc);
                     // Extracts the same text a second time.
                     string msgtest = stripper.getText(doc);
+                    doc.close();
 
 
                     // LoadSingleFile adds a "PDF" row of its own, so a text-less PDF yields two.
