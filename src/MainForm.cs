@@ -213,8 +213,8 @@ public sealed class MainForm : Form
 		try
 		{
 			string text = GetSelectedText();
-			// Every failure in this export, including an empty selection, is swallowed without a
-			// message.
+			// Every failure in this export, including an empty selection, ends in the message
+			// below.
 			string exportDirectory = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + StringTable.js(-474765597);
 			try
 			{
@@ -231,8 +231,9 @@ public sealed class MainForm : Form
 			process.StartInfo.FileName = fileName;
 			process.Start();
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			MessageBox.Show(ex.Message);
 		}
 	}
 
@@ -262,7 +263,7 @@ public sealed class MainForm : Form
 			results.Columns.Add(pathColumn);
 			DataSet dataSet = new DataSet();
 			// Unlike LoadIndex, this reads the file without checking that it exists. A missing or
-			// unreadable index is swallowed by the catch below and leaves the grid unchanged.
+			// unreadable index is shown by the catch below and leaves the grid unchanged.
 			dataSet.ReadXml(GetApplicationDirectory() + StringTable.js(-474765718));
 			DataTable source = dataSet.Tables[0];
 			string term = searchTextBox.Text.ToLower();
@@ -290,8 +291,9 @@ public sealed class MainForm : Form
 			resultsGrid.DataSource = results;
 			SetColumnWidths();
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			MessageBox.Show(ex.Message);
 		}
 	}
 

@@ -305,7 +305,7 @@ namespace MoreDataWIthInstaller
             catch (Exception e) 
             {
                 string msg = e.Message;
-                
+                MessageBox.Show(msg);
             }
 
         }
