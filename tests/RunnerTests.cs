@@ -74,6 +74,20 @@ public class RunnerTests
     }
 
     [Fact]
+    public void FolderRunOcrsImagesOfTheSameNameInDifferentSubfolders()
+    {
+        string folder = NewFolder();
+        Directory.CreateDirectory(Path.Combine(folder, "a"));
+        Directory.CreateDirectory(Path.Combine(folder, "b"));
+        WriteImage(Path.Combine(folder, "a", "scan.bmp"), "quick brown fox");
+        WriteImage(Path.Combine(folder, "b", "scan.bmp"), "lazy dog");
+
+        new Runner(folder, 160);
+
+        Assert.Equal(2, IndexRows().Length);
+    }
+
+    [Fact]
     public void FolderRunLogsAPdfThatFailsToLoadAndReadsTheRest()
     {
         string folder = NewFolder();

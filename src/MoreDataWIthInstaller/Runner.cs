@@ -364,10 +364,10 @@ namespace MoreDataWIthInstaller
                                     FileInfo fInfo = new FileInfo(file);
                                     string fileName = fInfo.Name;
 
-                                    // Two files with the same name in different subfolders collide
-                                    // in the flat run folder; the second copy throws and is
-                                    // reported by message box.
-                                    File.Copy(file, rand + "\\" + fileName);
+                                    // Two files with the same name in different subfolders share
+                                    // one name in the flat run folder; the second copy replaces the
+                                    // first, which has been read by then.
+                                    File.Copy(file, rand + "\\" + fileName, true);
 
                                     img = new Bitmap(new MemoryStream(File.ReadAllBytes(rand + "\\" + fileName)));
                                     word_list = new List<Word>();
