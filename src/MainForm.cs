@@ -397,14 +397,14 @@ public sealed class MainForm : Form
 		pluginHost = new PluginHost();
 		// Each load replaces any earlier host. Running a plugin does nothing until one has been
 		// loaded.
-		pluginHost.eb(sender, e);
+		pluginHost.Load(sender, e);
 	}
 
 	private void RunPluginMenuItem_Click(object sender, EventArgs e)
 	{
 		if (pluginHost != null)
 		{
-			pluginHost.ea(sender, e);
+			pluginHost.Run(sender, e);
 		}
 	}
 

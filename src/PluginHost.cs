@@ -11,7 +11,7 @@ public sealed class PluginHost
 	private object plugin;
 	private MethodInfo runMethod;
 
-	public void eb(object sender, EventArgs e)
+	public void Load(object sender, EventArgs e)
 	{
 		OpenFileDialog dialog = new OpenFileDialog();
 		dialog.Filter = "Plug-in (*.dll)|*.dll";
@@ -39,7 +39,7 @@ public sealed class PluginHost
 		}
 	}
 
-	public void ea(object sender, EventArgs e)
+	public void Run(object sender, EventArgs e)
 	{
 		if (plugin != null)
 		{
