@@ -55,7 +55,7 @@ public sealed class MainForm : Form
 	private ToolStripMenuItem licenseInfoMenuItem;
 	private ToolStripMenuItem creditsMenuItem;
 	private string nameColumn = StringTable.js(-474765355);
-	private string infoColumn = StringTable.js(-474765314);
+	private string dateColumn = StringTable.js(-474765314);
 	private string languageColumn = StringTable.js(-474765425);
 	private string textColumn = StringTable.js(-474765416);
 	private string pathColumn = StringTable.js(-474765405);
@@ -103,7 +103,7 @@ public sealed class MainForm : Form
 		{
 			request.lang = languageComboBox.Text;
 		}
-		// This value is passed to IndexPath as the resolution argument.
+		// This value is passed to IndexPath as the accuracy argument.
 		request.accuracy = 160;
 		// Items[0] is the File menu, which holds both indexing commands. Disabling it while the
 		// worker runs stops a second RunWorkerAsync call, which would throw while the worker is
@@ -182,7 +182,7 @@ public sealed class MainForm : Form
 		statusTextBox.Text = StringTable.js(-474765607);
 	}
 
-	private int IndexPath(System.ComponentModel.BackgroundWorker worker, string path, string language, int resolution)
+	private int IndexPath(System.ComponentModel.BackgroundWorker worker, string path, string language, int accuracy)
 	{
 		int result = 0;
 		// An existing file goes to the single-file Runner overload. Any other path is treated as
@@ -192,11 +192,11 @@ public sealed class MainForm : Form
 		{
 			if (File.Exists(path))
 			{
-				new Runner(path, true, language, resolution);
+				new Runner(path, true, language, accuracy);
 			}
 			else
 			{
-				new Runner(path, language, resolution);
+				new Runner(path, language, accuracy);
 			}
 		}
 		// The result is always 0, and the completion handler never reads it.
@@ -257,7 +257,7 @@ public sealed class MainForm : Form
 		{
 			DataTable results = new DataTable();
 			results.Columns.Add(nameColumn);
-			results.Columns.Add(infoColumn);
+			results.Columns.Add(dateColumn);
 			results.Columns.Add(languageColumn);
 			results.Columns.Add(textColumn);
 			results.Columns.Add(pathColumn);
@@ -272,7 +272,7 @@ public sealed class MainForm : Form
 				DataRow row = source.Rows[i];
 				// The match is a case-insensitive substring test over all five columns. An empty
 				// search term matches every row, because IndexOf of an empty string returns 0.
-				if (row[infoColumn].ToString().ToLower().IndexOf(term) >= 0
+				if (row[dateColumn].ToString().ToLower().IndexOf(term) >= 0
 					|| row[languageColumn].ToString().ToLower().IndexOf(term) >= 0
 					|| row[textColumn].ToString().ToLower().IndexOf(term) >= 0
 					|| row[pathColumn].ToString().ToLower().IndexOf(term) >= 0
@@ -438,25 +438,25 @@ public sealed class MainForm : Form
 		}
 	}
 
-	private void StartWatcherRunner()
+	private void SaveWatchConfig()
 	{
 		MoreDataFast.Config config = new MoreDataFast.Config();
 		// The first 10 characters of the watch path box are dropped to get the folder back, so
 		// this relies on the prefix written above the selected path being exactly 10 characters
-		// long. A longer or shorter prefix shifts the path passed to the runner.
+		// long. A longer or shorter prefix shifts the path that is saved.
 		config.directoryNameToWatching = watchPathTextBox.Text.Substring(10) + StringTable.js(-474765582);
-		MoreDataFast.FormatterManager runner = new MoreDataFast.FormatterManager();
-		runner.SerializeConfig(config);
+		MoreDataFast.FormatterManager formatterManager = new MoreDataFast.FormatterManager();
+		formatterManager.SerializeConfig(config);
 	}
 
 	private void StartWatchingMenuItem_Click(object sender, EventArgs e)
 	{
 		if (watchFolderDialog.ShowDialog() == DialogResult.OK)
 		{
-			// The box text must be set before StartWatcherRunner runs, because that method reads
+			// The box text must be set before SaveWatchConfig runs, because that method reads
 			// the folder back from this box rather than from the dialog.
 			watchPathTextBox.Text = StringTable.js(-474767004) + watchFolderDialog.SelectedPath;
-			StartWatcherRunner();
+			SaveWatchConfig();
 			StartWatching();
 		}
 	}
@@ -533,7 +533,7 @@ public sealed class MainForm : Form
 		try
 		{
 			// Each file is indexed once per language, three jobs in a row on the event's thread,
-			// at the same resolution of 160 used for manual indexing. These are the same three
+			// at the same accuracy of 160 used for manual indexing. These are the same three
 			// language entries offered in the language combo box. Events for several files come
 			// at once, and their jobs take turns with each other and with the menu's indexing.
 			lock (indexLock)
