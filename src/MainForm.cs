@@ -109,7 +109,6 @@ public sealed class MainForm : Form
 		// worker runs stops a second RunWorkerAsync call, which would throw while the worker is
 		// busy. It is enabled again only in RunWorkerCompleted.
 		menuStrip.Items[0].Enabled = false;
-		menuStrip.Items[0].Enabled = false;
 		statusTextBox.Text = StringTable.js(-474765758);
 		indexWorker.RunWorkerAsync(request);
 	}
@@ -178,13 +177,11 @@ public sealed class MainForm : Form
 			LoadIndex();
 		}
 		menuStrip.Items[0].Enabled = true;
-		menuStrip.Items[0].Enabled = true;
 		statusTextBox.Text = StringTable.js(-474765607);
 	}
 
 	private int IndexPath(System.ComponentModel.BackgroundWorker worker, string path, string language, int accuracy)
 	{
-		int result = 0;
 		// An existing file goes to the single-file Runner overload. Any other path is treated as
 		// a folder, so a path that does not exist also ends up there. Runners take turns, as each
 		// one rewrites the same index and log.
@@ -200,7 +197,7 @@ public sealed class MainForm : Form
 			}
 		}
 		// The result is always 0, and the completion handler never reads it.
-		return result;
+		return 0;
 	}
 
 	private void ExportTextMenuItem_Click(object sender, EventArgs e)
