@@ -29,11 +29,11 @@ namespace MoreDataWIthInstaller
 
         List<string> languages = new List<string>();
         string dir;
-        string colName1 = "Origin File Name";
-        string colName2 = "Date job";
-        string colName3 = "Language applied";
-        string colName4 = "Extracted Text";
-        string colName5 = "Origin File Path";
+        string fileNameColumn = "Origin File Name";
+        string dateColumn = "Date job";
+        string languageColumn = "Language applied";
+        string textColumn = "Extracted Text";
+        string pathColumn = "Origin File Path";
 
         List<FileImageData> results = new List<FileImageData>();
         public int accuracyValue = 380;
@@ -112,16 +112,16 @@ namespace MoreDataWIthInstaller
             Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             string location = oAssembly.Location;
             FileInfo infoAssembly = new FileInfo(location);
-            string tempLastDir = infoAssembly.Directory.FullName;
-            string fileW = tempLastDir + "\\" + fileDataName;
+            string assemblyDir = infoAssembly.Directory.FullName;
+            string datasetPath = assemblyDir + "\\" + fileDataName;
 
-            if (File.Exists(tempLastDir + "\\" + fileDataName))
+            if (File.Exists(assemblyDir + "\\" + fileDataName))
             {
                 DataSet ds = new DataSet("ocrdataset");
                 // The named DataSet is replaced at once, so an existing file is read into an
                 // unnamed set.
                 ds = new DataSet();
-                ds.ReadXml(fileW);
+                ds.ReadXml(datasetPath);
                 // Assumes the file holds at least one table whose first five columns match the
                 // ones written at creation.
                 DataTable dt = ds.Tables[0];
@@ -139,7 +139,7 @@ namespace MoreDataWIthInstaller
                     dt.Rows.Add(row);
                 }
 
-                StreamWriter sw = new StreamWriter(fileW);
+                StreamWriter sw = new StreamWriter(datasetPath);
                 ds.Tables.RemoveAt(0);
                 ds.Tables.Add(dt);
                 // Rewrites the whole file without a schema, keeping earlier rows plus the new
@@ -151,11 +151,11 @@ namespace MoreDataWIthInstaller
             {
                 DataSet ds = new DataSet("ocrdataset");
                 DataTable dt = new DataTable();
-                dt.Columns.Add(colName1);
-                dt.Columns.Add(colName2);
-                dt.Columns.Add(colName3);
-                dt.Columns.Add(colName4);
-                dt.Columns.Add(colName5);
+                dt.Columns.Add(fileNameColumn);
+                dt.Columns.Add(dateColumn);
+                dt.Columns.Add(languageColumn);
+                dt.Columns.Add(textColumn);
+                dt.Columns.Add(pathColumn);
                 ds.Tables.Add(dt);
 
                 // On a first run with no results, no file is written, so the next run also takes
@@ -174,7 +174,7 @@ namespace MoreDataWIthInstaller
                         row[4] = fid.path;
                         dt.Rows.Add(row);
                     }
-                    StreamWriter sw = new StreamWriter(fileW);
+                    StreamWriter sw = new StreamWriter(datasetPath);
                     // The schema is written only when the file is first created.
                     ds.Tables[0].WriteXml(sw, XmlWriteMode.WriteSchema);
                     sw.Close();
@@ -207,22 +207,22 @@ namespace MoreDataWIthInstaller
                 string location = oAssembly.Location;
                 FileInfo infoAssembly = new FileInfo(location);
                 string dirAssembly = infoAssembly.DirectoryName;
-                string policyName = "log_more_data.txt";
-                string homeDir = dirAssembly + "\\workdir";
-                string pathPolicy = dirAssembly + "\\" + policyName;
+                string logName = "log_more_data.txt";
+                string workDir = dirAssembly + "\\workdir";
+                string logPath = dirAssembly + "\\" + logName;
 
-                if (!File.Exists(pathPolicy))
+                if (!File.Exists(logPath))
                 {
-                    FileStream logFile = File.Create(pathPolicy);
+                    FileStream logFile = File.Create(logPath);
                     logFile.Close();
                 }
 
                 // Each run copies inputs into its own workdir subfolder named by the current tick
                 // count, so source files are never opened directly.
-                string rand = homeDir + "\\" + DateTime.Now.Ticks.ToString();
-                Directory.CreateDirectory(homeDir);
-                Directory.CreateDirectory(rand);
-                StreamWriter sw = File.AppendText(pathPolicy);
+                string runDir = workDir + "\\" + DateTime.Now.Ticks.ToString();
+                Directory.CreateDirectory(workDir);
+                Directory.CreateDirectory(runDir);
+                StreamWriter sw = File.AppendText(logPath);
 
                 try
                 {
@@ -230,7 +230,7 @@ namespace MoreDataWIthInstaller
                     string fileName = fInfo.Name;
                     // File.Copy throws if the name already exists in the run folder; that failure
                     // is logged and OCR is skipped.
-                    File.Copy(file, rand + "\\" + fileName);
+                    File.Copy(file, runDir + "\\" + fileName);
                     sw.WriteLine(file);
 
                     foreach (string lang in languages)
@@ -241,7 +241,7 @@ namespace MoreDataWIthInstaller
 
                         ocr = new Tesseract();
                         ocr.Init(lang, false);
-                        img = new Bitmap(new MemoryStream(File.ReadAllBytes(rand + "\\" + fileName)));
+                        img = new Bitmap(new MemoryStream(File.ReadAllBytes(runDir + "\\" + fileName)));
                         word_list = new List<Word>();
 
                         word_list = ocr.DoOCR(img, Rectangle.Empty);
@@ -322,19 +322,19 @@ namespace MoreDataWIthInstaller
             string location = oAssembly.Location;
             FileInfo infoAssembly = new FileInfo(location);
             string dirAssembly = infoAssembly.DirectoryName;
-            string policyName = "log_more_data.txt";
-            string homeDir = dirAssembly + "\\workdir";
-            string pathPolicy = dirAssembly + "\\" + policyName;
+            string logName = "log_more_data.txt";
+            string workDir = dirAssembly + "\\workdir";
+            string logPath = dirAssembly + "\\" + logName;
 
-            if (!File.Exists(pathPolicy))
+            if (!File.Exists(logPath))
             {
-                FileStream file = File.Create(pathPolicy);
+                FileStream file = File.Create(logPath);
                 file.Close();
             }
 
-            string rand = homeDir + "\\" + DateTime.Now.Ticks.ToString();
-            Directory.CreateDirectory(homeDir);
-            Directory.CreateDirectory(rand);
+            string runDir = workDir + "\\" + DateTime.Now.Ticks.ToString();
+            Directory.CreateDirectory(workDir);
+            Directory.CreateDirectory(runDir);
 
             try
             {
@@ -343,11 +343,11 @@ namespace MoreDataWIthInstaller
                 {
                     try
                     {
-                        string[] fileInfo;
+                        string[] files;
                         
-                        fileInfo = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
+                        files = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
 
-                        foreach (string file in fileInfo)
+                        foreach (string file in files)
                         {
 
                             foreach (string lang in languages)
@@ -367,9 +367,9 @@ namespace MoreDataWIthInstaller
                                     // Two files with the same name in different subfolders share
                                     // one name in the flat run folder; the second copy replaces the
                                     // first, which has been read by then.
-                                    File.Copy(file, rand + "\\" + fileName, true);
+                                    File.Copy(file, runDir + "\\" + fileName, true);
 
-                                    img = new Bitmap(new MemoryStream(File.ReadAllBytes(rand + "\\" + fileName)));
+                                    img = new Bitmap(new MemoryStream(File.ReadAllBytes(runDir + "\\" + fileName)));
                                     word_list = new List<Word>();
                                     // doubleCheck is never set here, so OCR always runs.
                                     if (!doubleCheck)
@@ -437,40 +437,40 @@ namespace MoreDataWIthInstaller
             PDDocument doc = PDDocument.load(file);
             int numOfPages = doc.getNumberOfPages();
             PDFTextStripper stripper = new PDFTextStripper();
-            string msg = null;
-            msg = stripper.getText(doc);
+            string text = null;
+            text = stripper.getText(doc);
             doc.close();
 
             Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             string location = oAssembly.Location;
             FileInfo infoAssembly = new FileInfo(location);
             string dirAssembly = infoAssembly.DirectoryName;
-            string tempDir = dirAssembly + "\\PDF_FILES";
+            string pdfDir = dirAssembly + "\\PDF_FILES";
 
-            if (!isaFile && msg == null)
+            if (!isaFile && text == null)
             {
                 LoadSingleFile(file);
             }
-            else if (!isaFile && msg != null && msg.Length == 0)
+            else if (!isaFile && text != null && text.Length == 0)
             {
                 LoadSingleFile(file);
             }
 
             try
             {
-                Directory.CreateDirectory(tempDir);
+                Directory.CreateDirectory(pdfDir);
             }
             catch (Exception e)
             {
             }
             FileInfo infoPDF = new FileInfo(file);
             string nameNewTxt = infoPDF.Name + ".txt";
-            string fullPath = tempDir + "\\" + nameNewTxt;
+            string fullPath = pdfDir + "\\" + nameNewTxt;
 
             FileImageData fid = new FileImageData();
             fid.path = file;
             fid.languageForExamination = "PDF";
-            fid.extractedData = msg;
+            fid.extractedData = text;
 
             Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
             string tempMinute = null;
@@ -499,19 +499,19 @@ namespace MoreDataWIthInstaller
                     PDDocument doc = PDDocument.load(file);
                     int numOfPages = doc.getNumberOfPages();
                     PDFTextStripper stripper = new PDFTextStripper();
-                    string msg = null;
-                    msg = stripper.getText(doc);
+                    string text = null;
+                    text = stripper.getText(doc);
                     // Extracts the same text a second time.
                     string msgtest = stripper.getText(doc);
                     doc.close();
 
 
                     // LoadSingleFile adds a "PDF" row of its own, so a text-less PDF yields two.
-                    if (msg == null)
+                    if (text == null)
                     {
                         LoadSingleFile(file);
                     }
-                    else if (msg != null && msg.Length == 0)
+                    else if (text != null && text.Length == 0)
                     {
                         LoadSingleFile(file);
                     }
@@ -520,23 +520,23 @@ namespace MoreDataWIthInstaller
                     string location = oAssembly.Location;
                     FileInfo infoAssembly = new FileInfo(location);
                     string dirAssembly = infoAssembly.DirectoryName;
-                    string tempDir = dirAssembly + "\\PDF_FILES";
+                    string pdfDir = dirAssembly + "\\PDF_FILES";
 
                     try
                     {
-                        Directory.CreateDirectory(tempDir);
+                        Directory.CreateDirectory(pdfDir);
                     }
                     catch (Exception e)
                     {
                     }
                     FileInfo infoPDF = new FileInfo(file);
                     string nameNewTxt = infoPDF.Name + ".txt";
-                    string fullPath = tempDir + "\\" + nameNewTxt;
+                    string fullPath = pdfDir + "\\" + nameNewTxt;
 
                     FileImageData fid = new FileImageData();
                     fid.path = file;
                     fid.languageForExamination = "PDF";
-                    fid.extractedData = msg;
+                    fid.extractedData = text;
 
                     Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
                     string tempMinute = null;
@@ -570,9 +570,9 @@ namespace MoreDataWIthInstaller
         /// </summary>
         private string[] GetFiles(string dir, string extension)
         {
-            string[] fileInfo = null;
-            fileInfo = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
-            return fileInfo;
+            string[] files = null;
+            files = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
+            return files;
         }
     }
 }
