@@ -47,11 +47,6 @@ namespace org.pdfbox.pdmodel
             return document;
         }
 
-        public int getNumberOfPages()
-        {
-            return pdf.NumberOfPages;
-        }
-
         public void save(string path)
         {
             File.WriteAllBytes(path, bytes);

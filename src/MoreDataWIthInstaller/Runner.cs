@@ -117,10 +117,7 @@ namespace MoreDataWIthInstaller
 
             if (File.Exists(assemblyDir + "\\" + fileDataName))
             {
-                DataSet ds = new DataSet("ocrdataset");
-                // The named DataSet is replaced at once, so an existing file is read into an
-                // unnamed set.
-                ds = new DataSet();
+                DataSet ds = new DataSet();
                 ds.ReadXml(datasetPath);
                 // Assumes the file holds at least one table whose first five columns match the
                 // ones written at creation.
@@ -201,8 +198,6 @@ namespace MoreDataWIthInstaller
         {
             try
             {
-                string[] extensions = Enum.GetNames(typeof(ImageExtensions));
-
                 Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 string location = oAssembly.Location;
                 FileInfo infoAssembly = new FileInfo(location);
@@ -242,8 +237,6 @@ namespace MoreDataWIthInstaller
                         ocr = new Tesseract();
                         ocr.Init(lang, false);
                         img = new Bitmap(new MemoryStream(File.ReadAllBytes(runDir + "\\" + fileName)));
-                        word_list = new List<Word>();
-
                         word_list = ocr.DoOCR(img, Rectangle.Empty);
 
                         if (word_list.Count > 0)
@@ -254,17 +247,17 @@ namespace MoreDataWIthInstaller
                             fid.extractedData = GetDataFromList(word_list);
                             // Pads minutes to two digits, e.g. 5 becomes "05", giving "date
                             // 14:05".
-                            Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
-                            string tempMinute = null;
-                            if (temp >= 0 && temp < 10)
+                            int minute = DateTime.Now.Minute;
+                            string paddedMinute = null;
+                            if (minute >= 0 && minute < 10)
                             {
-                                tempMinute = "0" + DateTime.Now.Minute.ToString();
+                                paddedMinute = "0" + DateTime.Now.Minute.ToString();
                             }
                             else
                             {
-                                tempMinute = DateTime.Now.Minute.ToString();
+                                paddedMinute = DateTime.Now.Minute.ToString();
                             }
-                            fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + tempMinute;
+                            fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + paddedMinute;
                             results.Add(fid);
                         }
 
@@ -304,8 +297,7 @@ namespace MoreDataWIthInstaller
             }
             catch (Exception e) 
             {
-                string msg = e.Message;
-                MessageBox.Show(msg);
+                MessageBox.Show(e.Message);
             }
 
         }
@@ -343,9 +335,7 @@ namespace MoreDataWIthInstaller
                 {
                     try
                     {
-                        string[] files;
-                        
-                        files = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
+                        string[] files = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
 
                         foreach (string file in files)
                         {
@@ -382,17 +372,17 @@ namespace MoreDataWIthInstaller
                                         fid.path = file;
                                         fid.languageForExamination = lang;
                                         fid.extractedData = GetDataFromList(word_list);
-                                        Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
-                                        string tempMinute = null;
-                                        if (temp >= 0 && temp < 10)
+                                        int minute = DateTime.Now.Minute;
+                                        string paddedMinute = null;
+                                        if (minute >= 0 && minute < 10)
                                         {
-                                            tempMinute = "0" + DateTime.Now.Minute.ToString();
+                                            paddedMinute = "0" + DateTime.Now.Minute.ToString();
                                         }
                                         else
                                         {
-                                            tempMinute = DateTime.Now.Minute.ToString();
+                                            paddedMinute = DateTime.Now.Minute.ToString();
                                         }
-                                        fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + tempMinute;
+                                        fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + paddedMinute;
                                         results.Add(fid);
                                     }
                                     img.Dispose();
@@ -403,27 +393,25 @@ namespace MoreDataWIthInstaller
                                 }
                                 catch (Exception e)
                                 {
-                                    string message = e.Message.ToString();
-                                    MessageBox.Show(message);
+                                    MessageBox.Show(e.Message);
                                 }
                             }
                         }
                     }
                     catch (Exception e)
                     {
-                        string message = e.Message.ToString();
-                        MessageBox.Show(message);
+                        MessageBox.Show(e.Message);
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
             try
             {
                 PDFManager(dir);
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
         }
@@ -435,10 +423,8 @@ namespace MoreDataWIthInstaller
         private void PDFManager(string file, bool isaFile)
         {
             PDDocument doc = PDDocument.load(file);
-            int numOfPages = doc.getNumberOfPages();
             PDFTextStripper stripper = new PDFTextStripper();
-            string text = null;
-            text = stripper.getText(doc);
+            string text = stripper.getText(doc);
             doc.close();
 
             Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
@@ -460,29 +446,25 @@ namespace MoreDataWIthInstaller
             {
                 Directory.CreateDirectory(pdfDir);
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
-            FileInfo infoPDF = new FileInfo(file);
-            string nameNewTxt = infoPDF.Name + ".txt";
-            string fullPath = pdfDir + "\\" + nameNewTxt;
-
             FileImageData fid = new FileImageData();
             fid.path = file;
             fid.languageForExamination = "PDF";
             fid.extractedData = text;
 
-            Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
-            string tempMinute = null;
-            if (temp >= 0 && temp < 10)
+            int minute = DateTime.Now.Minute;
+            string paddedMinute = null;
+            if (minute >= 0 && minute < 10)
             {
-                tempMinute = "0" + DateTime.Now.Minute.ToString();
+                paddedMinute = "0" + DateTime.Now.Minute.ToString();
             }
             else
             {
-                tempMinute = DateTime.Now.Minute.ToString();
+                paddedMinute = DateTime.Now.Minute.ToString();
             }
-            fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + tempMinute;
+            fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + paddedMinute;
             results.Add(fid);
         }
         /// <summary>
@@ -497,12 +479,8 @@ namespace MoreDataWIthInstaller
                 try
                 {
                     PDDocument doc = PDDocument.load(file);
-                    int numOfPages = doc.getNumberOfPages();
                     PDFTextStripper stripper = new PDFTextStripper();
-                    string text = null;
-                    text = stripper.getText(doc);
-                    // Extracts the same text a second time.
-                    string msgtest = stripper.getText(doc);
+                    string text = stripper.getText(doc);
                     doc.close();
 
 
@@ -526,29 +504,25 @@ namespace MoreDataWIthInstaller
                     {
                         Directory.CreateDirectory(pdfDir);
                     }
-                    catch (Exception e)
+                    catch (Exception)
                     {
                     }
-                    FileInfo infoPDF = new FileInfo(file);
-                    string nameNewTxt = infoPDF.Name + ".txt";
-                    string fullPath = pdfDir + "\\" + nameNewTxt;
-
                     FileImageData fid = new FileImageData();
                     fid.path = file;
                     fid.languageForExamination = "PDF";
                     fid.extractedData = text;
 
-                    Int32 temp = Convert.ToInt32(DateTime.Now.Minute.ToString());
-                    string tempMinute = null;
-                    if (temp >= 0 && temp < 10)
+                    int minute = DateTime.Now.Minute;
+                    string paddedMinute = null;
+                    if (minute >= 0 && minute < 10)
                     {
-                        tempMinute = "0" + DateTime.Now.Minute.ToString();
+                        paddedMinute = "0" + DateTime.Now.Minute.ToString();
                     }
                     else
                     {
-                        tempMinute = DateTime.Now.Minute.ToString();
+                        paddedMinute = DateTime.Now.Minute.ToString();
                     }
-                    fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + tempMinute;
+                    fid.datetime_extracted_data = DateTime.Now.ToShortDateString() + "  " + DateTime.Now.Hour.ToString() + ":" + paddedMinute;
                     results.Add(fid);
                 }
                 catch (Exception e)
@@ -570,9 +544,7 @@ namespace MoreDataWIthInstaller
         /// </summary>
         private string[] GetFiles(string dir, string extension)
         {
-            string[] files = null;
-            files = System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
-            return files;
+            return System.IO.Directory.GetFiles(dir, "*." + extension, System.IO.SearchOption.AllDirectories);
         }
     }
 }
