@@ -55,7 +55,7 @@ namespace MoreDataFast
                     SoapFormatter formatter = new SoapFormatter();
                     c = (Config)formatter.Deserialize(stream);
                 }
-                catch (Exception Ex)
+                catch (Exception)
                 {
                 }//try interno
                 finally
@@ -63,22 +63,20 @@ namespace MoreDataFast
                     stream.Close();
                 }
             }//try
-            catch (Exception e)
+            catch (Exception)
             {
             }
             return c;
         }//DeSerializeConfig
         private string GetPathConfigFile()
         {
-            string str = null;
             Assembly oAssembly = System.Reflection.Assembly.GetExecutingAssembly();
             string location = oAssembly.Location;
             // The assembly path is a file, so its Parent is the folder that holds the executable.
             DirectoryInfo info = new DirectoryInfo(location);
             DirectoryInfo parent = info.Parent;
-            string dir = parent.FullName.ToString();
-            str = dir + "\\" + configFileName;
-            return str;
+            string dir = parent.FullName;
+            return dir + "\\" + configFileName;
         }
     }
 }
