@@ -115,7 +115,7 @@ namespace MoreDataWIthInstaller
             string assemblyDir = infoAssembly.Directory.FullName;
             string datasetPath = assemblyDir + "\\" + fileDataName;
 
-            if (File.Exists(assemblyDir + "\\" + fileDataName))
+            if (File.Exists(datasetPath))
             {
                 DataSet ds = new DataSet();
                 ds.ReadXml(datasetPath);
